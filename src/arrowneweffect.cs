@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class arrowneweffect : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(gameObject.transform.position.x+0.15f, gameObject.transform.position.y +0.15f, 0), "easeType", iTween.EaseType.easeOutSine, "time", 0.5f, "loopType", iTween.LoopType.pingPong));
+	}
+}
