@@ -18,7 +18,7 @@ public class BucketFruitScene : MonoBehaviour
 
 		for (int i=1;i<=5;i++) {
 			GameObject.Find ("f"+i).AddComponent<Draggable> ();
-			GameObject.Find ("f"+i).AddComponent<jellyeffect> ();
+			GameObject.Find ("f"+i).AddComponent<ScaleBtnEffect> ();
 		}
 		GameObject.Find ("random"+(Random.Range(1,15))).GetComponent<AudioSource> ().Play ();
 	}

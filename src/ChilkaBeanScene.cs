@@ -26,7 +26,7 @@ public class ChilkaBeanScene : MonoBehaviour
 		
 		for (int i=1;i<=5;i++) {
 			GameObject.Find ("f"+i).AddComponent<Draggable> ();
-			GameObject.Find ("f"+i).AddComponent<jellyeffect> ();
+			GameObject.Find ("f"+i).AddComponent<ScaleBtnEffect> ();
 		}
 		GameObject.Find ("random"+(Random.Range(1,15))).GetComponent<AudioSource> ().Play ();
 		downArrow (-3.590547f, 0.3934205f);
@@ -79,7 +79,7 @@ public class ChilkaBeanScene : MonoBehaviour
 		if (chilkacounter <= 4) {
 			for (int i=1; i<=5; i++) {
 				GameObject.Find ("f" + i).AddComponent<Draggable> ();
-				GameObject.Find ("f" + i).AddComponent<jellyeffect> ();
+				GameObject.Find ("f" + i).AddComponent<ScaleBtnEffect> ();
 			}
 			downArrow (-3.590547f, 0.3934205f);
 			GameObject.Find ("random" + (Random.Range (1, 15))).GetComponent<AudioSource> ().Play ();

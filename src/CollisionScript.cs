@@ -57,7 +57,7 @@ public class CollisionScript : MonoBehaviour {
                 Destroy(GameObject.Find("f"+i).GetComponent<Draggable>());
                 Destroy(GameObject.Find("f"+i).GetComponent<BoxCollider>());
                 iTween.Pause(GameObject.Find("f" + i));
-                Destroy(GameObject.Find("f"+i).GetComponent<jellyeffect>());
+                Destroy(GameObject.Find("f"+i).GetComponent<ScaleBtnEffect>());
             }
             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1,1,0);
             other.gameObject.transform.localPosition = new Vector2(2.488858f, 2.160609f);
@@ -67,6 +67,27 @@ public class CollisionScript : MonoBehaviour {
             GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             iTween.MoveTo(other.gameObject, iTween.Hash("x", 2.488858f,"y",1.21f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.easeInOutBounce, "oncompleteparams", other.gameObject.transform.name, "oncomplete", "liverbtn", "oncompletetarget", this.gameObject));
             GameObject.Find("random" + Random.Range(1, 15)).GetComponent<AudioSource>().Play();
+        }
+        if (other.gameObject.tag == "handle")
+        {
+            Destroy(other.gameObject.GetComponent<Draggable>());
+            Destroy(other.gameObject.GetComponent<BoxCollider>());
+            if (GameManager.Instance.handle1)
+                GameObject.Find("Scene2").GetComponent<WateringSceneController>().moveitem();
+            else if (GameManager.Instance.handle2)
+                GameObject.Find("Scene2").GetComponent<WateringSceneController>().moveitem2();
+        }
+        if (other.gameObject.tag == "tank")
+        {
+            Destroy(other.gameObject.GetComponent<Draggable>());
+            Destroy(other.gameObject.GetComponent<BoxCollider>());
+            GameObject.Find("Scene2").GetComponent<WateringSceneController>().movewatertantk();
+        }
+        if (other.gameObject.tag == "jar")
+        {
+            Destroy(other.gameObject.GetComponent<Draggable>());
+            Destroy(other.gameObject.GetComponent<BoxCollider>());
+            other.transform.parent = GameObject.Find("box").transform;
         }
 
     }
@@ -106,17 +127,17 @@ public class CollisionScript : MonoBehaviour {
         if(caretchange==1)
         {
             GameObject.Find("crate2").AddComponent<Draggable>();
-            GameObject.Find("crate2").AddComponent<jellyeffect>();
+            GameObject.Find("crate2").AddComponent<ScaleBtnEffect>();
         }
         if (caretchange == 2)
         {
             GameObject.Find("crate3").AddComponent<Draggable>();
-            GameObject.Find("crate3").AddComponent<jellyeffect>();
+            GameObject.Find("crate3").AddComponent<ScaleBtnEffect>();
         }
         if (caretchange == 3)
         {
             GameObject.Find("crate4").AddComponent<Draggable>();
-            GameObject.Find("crate4").AddComponent<jellyeffect>();
+            GameObject.Find("crate4").AddComponent<ScaleBtnEffect>();
         }
         if (caretchange == 4)
         {

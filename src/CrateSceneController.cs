@@ -21,7 +21,7 @@ public class CrateSceneController : MonoBehaviour {
 	
 void Start () {
 	GameObject.Find("crate1").AddComponent<Draggable>();
-	GameObject.Find("crate1").AddComponent<jellyeffect>();
+	GameObject.Find("crate1").AddComponent<ScaleBtnEffect>();
 	}
 	
 	void next()

@@ -25,9 +25,9 @@ public class EndSceneController : MonoBehaviour {
 	
 	void btntricks()
 	{
-		GameObject.Find("home").AddComponent<jellyeffect>();
-		GameObject.Find("replay").AddComponent<jellyeffect>();
-		GameObject.Find("rateus").AddComponent<jellyeffect>();
+		GameObject.Find("home").AddComponent<ScaleBtnEffect>();
+		GameObject.Find("replay").AddComponent<ScaleBtnEffect>();
+		GameObject.Find("rateus").AddComponent<ScaleBtnEffect>();
 		TsAdsManager.ShowChartboost();
 	}
 	

@@ -38,7 +38,7 @@ public class JarStationController : MonoBehaviour {
 		for(int i=1;i<=2;i++)
 		{
 			GameObject.Find("jar"+i).AddComponent<Draggable>();
-			GameObject.Find("jar"+i).AddComponent<jellyeffect>();
+			GameObject.Find("jar"+i).AddComponent<ScaleBtnEffect>();
 		}
 		GameObject.Find("belt").GetComponent<tk2dSpriteAnimator>().Stop();
 		for(int i=1;i<=5;i++)
@@ -53,7 +53,7 @@ public class JarStationController : MonoBehaviour {
 		for(int i=3;i<=4;i++)
 		{
 			GameObject.Find("jar"+i).AddComponent<Draggable>();
-			GameObject.Find("jar"+i).AddComponent<jellyeffect>();
+			GameObject.Find("jar"+i).AddComponent<ScaleBtnEffect>();
 		}
 		GameObject.Find("belt").GetComponent<tk2dSpriteAnimator>().Stop();
 		for(int i=1;i<=5;i++)
@@ -68,7 +68,7 @@ public class JarStationController : MonoBehaviour {
 		for(int i=5;i<=6;i++)
 		{
 			GameObject.Find("jar"+i).AddComponent<Draggable>();
-			GameObject.Find("jar"+i).AddComponent<jellyeffect>();
+			GameObject.Find("jar"+i).AddComponent<ScaleBtnEffect>();
 		}
 		GameObject.Find("belt").GetComponent<tk2dSpriteAnimator>().Stop();
 		

@@ -21,7 +21,7 @@ public class MainMenuController : MonoBehaviour {
 	
 	void name()
 	{
-		GameObject.Find("name").AddComponent<ArrowEffect>();
+		GameObject.Find("name").AddComponent<arrowneweffect>();
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 	}
 	
@@ -54,8 +54,8 @@ public class MainMenuController : MonoBehaviour {
 		GameObject.Find("rateus").AddComponent<BoxCollider>();
 		
 		
-		GameObject.Find("play").AddComponent<jellyeffect>();
-		GameObject.Find("rateus").AddComponent<jellyeffect>();
+		GameObject.Find("play").AddComponent<ScaleBtnEffect>();
+		GameObject.Find("rateus").AddComponent<ScaleBtnEffect>();
 		GameObject.Find("play").transform.localRotation=Quaternion.Euler(0,0,0);
 		GameObject.Find("rateus").transform.localRotation=Quaternion.Euler(0,0,0);
 	}

@@ -38,7 +38,7 @@ public class WateringSceneController : MonoBehaviour {
 	void handleD()
 	{
 		GameObject.Find("handle").AddComponent<Draggable>();
-		GameObject.Find("handle").AddComponent<jellyeffect>();
+		GameObject.Find("handle").AddComponent<ScaleBtnEffect>();
 		GameManager.Instance.handle1=true;
 	}
 	
@@ -63,7 +63,7 @@ public class WateringSceneController : MonoBehaviour {
 	{
 		GameManager.Instance.handle2=true;
 		GameObject.Find("handle").AddComponent<Draggable>();
-		GameObject.Find("handle").AddComponent<jellyeffect>();
+		GameObject.Find("handle").AddComponent<ScaleBtnEffect>();
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 	}
 	
@@ -97,7 +97,7 @@ public class WateringSceneController : MonoBehaviour {
 	void watertankD()
 	{
 		GameObject.Find("tank").AddComponent<Draggable>();
-		GameObject.Find("tank").AddComponent<jellyeffect>();
+		GameObject.Find("tank").AddComponent<ScaleBtnEffect>();
 	}
 	
 	public void movewatertantk()
@@ -155,7 +155,7 @@ public class WateringSceneController : MonoBehaviour {
 		for(int i=1;i<=6;i++)
 		{
 			GameObject.Find("f"+i).AddComponent<Draggable>();
-			GameObject.Find("f"+i).AddComponent<jellyeffect>();
+			GameObject.Find("f"+i).AddComponent<ScaleBtnEffect>();
 		}
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 		GameObject.Find("fixpar").transform.localPosition=new Vector2(3.56f,-1.16f);
