@@ -12,8 +12,10 @@ public class iTween : MonoBehaviour
 	string kind;
 	Hashtable args;
 	float elapsed, duration;
-	bool running, paused;
+	bool running, paused, local;
 	Vector3 from, to;
+	LoopType loop;
+	EaseType ease;
 
 	// keys in any case
 	public static Hashtable Hash(params object[] args)
@@ -62,18 +64,16 @@ public class iTween : MonoBehaviour
 		return args.Contains(key) ? Convert.ToSingle(args[key]) : otherwise;
 	}
 
-	bool Local { get { return args.Contains("islocal") && (bool)args["islocal"]; } }
-
 	Vector3 Current()
 	{
-		if (kind == "move") return Local ? transform.localPosition : transform.position;
+		if (kind == "move") return local ? transform.localPosition : transform.position;
 		if (kind == "rotate") return transform.localRotation.eulerAngles;
 		return transform.localScale;
 	}
 
 	void Apply(Vector3 value)
 	{
-		if (kind == "move" && Local) transform.localPosition = value;
+		if (kind == "move" && local) transform.localPosition = value;
 		else if (kind == "move") transform.position = value;
 		else if (kind == "rotate") transform.localRotation.eulerAngles = value;
 		else transform.localScale = value;
@@ -82,6 +82,9 @@ public class iTween : MonoBehaviour
 	// starts after its delay from where the object then is
 	void Begin()
 	{
+		local = args.Contains("islocal") && (bool)args["islocal"];
+		loop = args.Contains("looptype") ? (LoopType)args["looptype"] : LoopType.none;
+		ease = args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
 		from = Current();
 		to = args.Contains("position") ? (Vector3)args["position"] : new Vector3(Number("x", from.x), Number("y", from.y), Number("z", from.z));
 		Vector3 way = to - from;
@@ -102,7 +105,6 @@ public class iTween : MonoBehaviour
 			Begin();
 		}
 		float percent = duration > 0 ? elapsed / duration : 1f;
-		LoopType loop = args.Contains("looptype") ? (LoopType)args["looptype"] : LoopType.none;
 		if (loop == LoopType.none && percent >= 1f)
 		{
 			Apply(to);
@@ -120,7 +122,7 @@ public class iTween : MonoBehaviour
 
 	float Ease(float t)
 	{
-		switch (args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear)
+		switch (ease)
 		{
 			case EaseType.spring:
 				return (float)((Math.Sin(t * Math.PI * (0.2 + 2.5 * t * t * t)) * Math.Pow(1 - t, 2.2) + t) * (1 + 1.2 * (1 - t)));
