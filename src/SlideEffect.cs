@@ -9,8 +9,8 @@ public class SlideEffect : MonoBehaviour
 	float speed;
 	string axis;
 
-	// Variable Initialzation using parameterized constructor
-	public SlideEffect (float angle, float time, float speed, string axis)
+	// Variable Initialzation, called right after AddComponent (the engine runs no parameterized constructor)
+	public void init (float angle, float time, float speed, string axis)
 	{
 		this.angle = angle;
 		this.time = time;
@@ -22,6 +22,7 @@ public class SlideEffect : MonoBehaviour
 
 	void Start ()
 	{
+		StartCoroutine (slideEffect (angle, time, speed, axis));
 	}
 
 	IEnumerator slideEffect (float angle, float time, float speed, string axis)

@@ -408,7 +408,7 @@ namespace UnityEngine
 			return received;
 		}
 
-		// a method of 0 or 1 argument, private ones too, up the class hierarchy; one that returns IEnumerator runs as a coroutine
+		// a method of 0 or 1 argument, private and static ones too, up the class hierarchy; one that returns IEnumerator runs as a coroutine
 		internal static bool Call(Component target, string methodName, object value)
 		{
 			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(target.GetType(), methodName);
@@ -416,7 +416,7 @@ namespace UnityEngine
 			if (!methods.TryGetValue(key, out method))
 			{
 				for (Type type = target.GetType(); type != null && method == null; type = type.BaseType)
-					foreach (MethodInfo candidate in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					foreach (MethodInfo candidate in type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (candidate.Name == methodName && candidate.GetParameters().Length <= 1) { method = candidate; break; }
 				methods[key] = method;
 			}

@@ -84,4 +84,17 @@ public class Effects
 		GameHost.Wait(0.4f);
 		Assert.Equal(1f, sprite.color.a);
 	}
+
+	[Fact]
+	public void SlideEffectTurnsByTheValuesItIsGivenThenGoes()
+	{
+		GameObject door = new GameObject("door");
+		door.AddComponent<SlideEffect>().init(90f, 1f, 180f, "z");
+		GameHost.Wait(0.6f);
+		Assert.False(SlideEffect.isSlideEffectDone);
+		GameHost.Wait(1);
+		Assert.Equal(90f, door.transform.localRotation.eulerAngles.z, 2);
+		Assert.True(SlideEffect.isSlideEffectDone);
+		Assert.Null(door.GetComponent<SlideEffect>());
+	}
 }
