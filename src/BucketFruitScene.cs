@@ -24,7 +24,7 @@ public class BucketFruitScene : MonoBehaviour
 	}
 
 	//To play Next button animation
-	public void OnNextClicked()
+	public void nextbtn()
 	{
 		//MoveTo
 		iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",4.131318f,"y",0.4273777f,"time",0.8f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","nexteffect","oncompletetarget",this.gameObject));

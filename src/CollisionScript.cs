@@ -113,7 +113,7 @@ public class CollisionScript : MonoBehaviour {
     }
     void endscene2()
     {
-        GameObject.Find("Scene4").GetComponent<BucketFruitScene>().OnNextClicked();
+        GameObject.Find("Scene4").GetComponent<BucketFruitScene>().nextbtn();
     }
     void liverbtn(string name)
     {
