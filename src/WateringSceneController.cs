@@ -120,7 +120,7 @@ public class WateringSceneController : MonoBehaviour {
 		Invoke("waterstop",5f);
 	}
 	
-	void newtree(tk2dSpriteAnimator args1,tk2dSpriteAnimationClip args2)
+	void newtree(tk2dSpriteAnimator animator,tk2dSpriteAnimationClip clip)
 	{
 	  GameObject.Find("tree").GetComponent<tk2dSprite>().color=new Color(1,1,1,0f);
 	  GameObject.Find("tree1").GetComponent<tk2dSprite>().color=new Color(1,1,1,1f);
