@@ -81,7 +81,7 @@ public class CollisionScript : MonoBehaviour {
         {
             Destroy(other.gameObject.GetComponent<Draggable>());
             Destroy(other.gameObject.GetComponent<BoxCollider>());
-            GameObject.Find("Scene2").GetComponent<WateringSceneController>().movewatertantk();
+            GameObject.Find("Scene2").GetComponent<WateringSceneController>().movewatertank();
         }
         if (other.gameObject.tag == "jar")
         {

@@ -100,7 +100,7 @@ public class WateringSceneController : MonoBehaviour {
 		GameObject.Find("tank").AddComponent<ScaleBtnEffect>();
 	}
 	
-	public void movewatertantk()
+	public void movewatertank()
 	{
 		iTween.RotateTo(GameObject.Find("tank"),iTween.Hash("z",55.25f,"time",0.7f,"easetype",iTween.EaseType.easeInOutElastic,"oncomplete","waterstart","oncompletetarget",gameObject));
 	}
