@@ -53,7 +53,7 @@ public class WateringSceneController : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("handle"),iTween.Hash("x",-2.893331f,"y",-0.5503421f,"time",0.3f,"delay",0.2f,"easetype",iTween.EaseType.spring,"oncomplete","handlefinal","oncompletetarget",gameObject));
 		GameObject.Find("seeds").transform.localRotation=Quaternion.Euler(0,0,0);	
 		GameObject.Find("seeds").transform.parent=GameObject.Find("handle").transform;		
-		GameObject.Find("seeds").transform.transform.localPosition=new Vector2(0.2169724f,-0.2068618f);
+		GameObject.Find("seeds").transform.localPosition=new Vector2(0.2169724f,-0.2068618f);
 		iTween.RotateTo(GameObject.Find("handle"),iTween.Hash("z",0f,"time",0.3f,"delay",0.5f,"easetype",iTween.EaseType.easeOutBounce));
 		
 		GameManager.Instance.handle1=false;
