@@ -3,12 +3,12 @@ using UnityEngine;
 public class CollisionScript : MonoBehaviour {
    int counter;
     int counter1;
-    public static int caretchange;
+    public static int cratecounter;
 	// Use this for initialization
 	void Start () {
         counter = 0;
         counter1 = 0;
-        caretchange = 0;
+        cratecounter = 0;
 	}
 
 	void OnTriggerEnter(Collider other)
@@ -123,23 +123,23 @@ public class CollisionScript : MonoBehaviour {
     }
     void againback()
     {
-        caretchange = caretchange + 1;
-        if(caretchange==1)
+        cratecounter = cratecounter + 1;
+        if(cratecounter==1)
         {
             GameObject.Find("crate2").AddComponent<Draggable>();
             GameObject.Find("crate2").AddComponent<ScaleBtnEffect>();
         }
-        if (caretchange == 2)
+        if (cratecounter == 2)
         {
             GameObject.Find("crate3").AddComponent<Draggable>();
             GameObject.Find("crate3").AddComponent<ScaleBtnEffect>();
         }
-        if (caretchange == 3)
+        if (cratecounter == 3)
         {
             GameObject.Find("crate4").AddComponent<Draggable>();
             GameObject.Find("crate4").AddComponent<ScaleBtnEffect>();
         }
-        if (caretchange == 4)
+        if (cratecounter == 4)
         {
             iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 1.1f, "y", -0.16f, "time", 0.8f, "islocal", true, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "nexteffect", "oncompletetarget", this.gameObject));
             GameObject.Find("task2").GetComponent<AudioSource>().Play();
