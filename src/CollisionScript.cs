@@ -1,13 +1,13 @@
 using UnityEngine;
 
 public class CollisionScript : MonoBehaviour {
-   int counter;
-    int counter1;
+   int packcounter;
+    int bucketcounter;
     public static int cratecounter;
 	// Use this for initialization
 	void Start () {
-        counter = 0;
-        counter1 = 0;
+        packcounter = 0;
+        bucketcounter = 0;
         cratecounter = 0;
 	}
 
@@ -27,7 +27,7 @@ public class CollisionScript : MonoBehaviour {
         if (other.gameObject.tag == "fruits")
         {
 
-            counter = counter + 1;
+            packcounter = packcounter + 1;
             other.gameObject.transform.localPosition = new Vector2(3.915535f, 0.04220933f);
             Destroy(other.gameObject.GetComponent<Draggable>());
             Destroy(other.gameObject.GetComponent<BoxCollider>());
@@ -40,7 +40,7 @@ public class CollisionScript : MonoBehaviour {
         if (other.gameObject.tag == "fruits2")
         {
             GameObject.Find("fixpar").GetComponent<ParticleSystem>().Play();
-            counter1 = counter1 + 1;
+            bucketcounter = bucketcounter + 1;
             other.gameObject.transform.localPosition = new Vector2(-3.304505f, -0.9500262f);
             Destroy(other.gameObject.GetComponent<Draggable>());
             Destroy(other.gameObject.GetComponent<BoxCollider>());
@@ -94,7 +94,7 @@ public class CollisionScript : MonoBehaviour {
    void parentchange ( string name)
     {
         GameObject.Find(name).transform.parent = GameObject.Find("pack").transform;
-        if(counter==6)
+        if(packcounter==6)
         {
             iTween.MoveTo(GameObject.Find("pack"), iTween.Hash("x", 6.12f,"y",-2.16989f, "time", 0.5f, "islocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "endscene", "oncompletetarget", this.gameObject));
         }
@@ -102,7 +102,7 @@ public class CollisionScript : MonoBehaviour {
     void parentchange2(string name)
     {
         GameObject.Find(name).transform.parent = GameObject.Find("bucket").transform;
-        if (counter1 == 5)
+        if (bucketcounter == 5)
         {
             iTween.MoveTo(GameObject.Find("bucket"), iTween.Hash("x",-6.79f, "y", -1.631692f, "time", 0.5f, "islocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "endscene2", "oncompletetarget", this.gameObject));
         }
